@@ -1,5 +1,6 @@
 using Zalvotia.Abp.AspNetCore.Mvc.UI.Packages.zTree;
 using Microsoft.AspNetCore.Mvc;
+using Zalvotia.Ics.ProjectManagement.Web.Components.ProjectManagement.ProjectTreeWidget;
 using System.Threading.Tasks;
 using Volo.Abp.AspNetCore.Mvc.UI.Widgets;
 using Volo.Abp.ObjectMapping;

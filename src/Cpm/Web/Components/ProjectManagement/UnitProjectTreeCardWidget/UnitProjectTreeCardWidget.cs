@@ -1,5 +1,6 @@
 using Zalvotia.Ics.Cpm.Web.Components.ProjectManagement.UnitProjectTreeWidget;
 using Microsoft.AspNetCore.Mvc;
+using Zalvotia.Ics.ProjectManagement.Web.Components.ProjectManagement.UnitProjectTreeWidget;
 using System;
 using System.Threading.Tasks;
 using Volo.Abp.AspNetCore.Mvc.UI.Widgets;

@@ -1,0 +1,8 @@
+namespace Zalvotia.Ics.ProjectManagement.Enums;
+
+public enum ProjectInfoState
+{
+    NotStarted,
+    InProgress,
+    Completed
+}
