@@ -66,7 +66,7 @@ public class ProjectManagementTests(HostFactory factory) : IClassFixture<HostFac
         var groups = menu.Items.ToDictionary(group => group.Name, group => group.Items);
         Assert.Equal(defaultLinks, groups.GetValueOrDefault("ProjectManagement")?.Select(item => item.Name).Aggregate((a, b) => a + " " + b));
         var demo = groups["ProjectManagement.Demo"];
-        Assert.Equal("Demo subsystem", ((ApplicationMenuItem)menu.Items.Last()).DisplayName);
+        Assert.Equal("Demo subsystem", menu.Items.Last().DisplayName);
         Assert.Equal(["ProjectInfo", "UnitProject", "PartProject"], demo.Select(item => item.Url.Split('/', '?')[3]));
         Assert.All(demo, item => Assert.EndsWith("?SysNo=Demo", item.Url));
     }
