@@ -19,8 +19,7 @@ namespace Zalvotia.Ics.ProjectManagement.Web.Components.ProjectManagement.PartPr
                 SysNo = sysNo
             };
 
-            var result = await Task.FromResult(View("~/Components/ProjectManagement/PartProjectTreeCardWidget/Default.cshtml", viewModel));
-            return result;
+            return await Task.FromResult(View("~/Components/ProjectManagement/PartProjectTreeCardWidget/Default.cshtml", viewModel));
         }
     }
 }

@@ -21,8 +21,7 @@ namespace Zalvotia.Ics.ProjectManagement.Web.Components.ProjectManagement.PartPr
                 SysNo = sysNo
             };
 
-            var result = await Task.FromResult(View("~/Components/ProjectManagement/PartProjectTreeWidget/Default.cshtml", viewModel));
-            return result;
+            return await Task.FromResult(View("~/Components/ProjectManagement/PartProjectTreeWidget/Default.cshtml", viewModel));
         }
     }
 }
