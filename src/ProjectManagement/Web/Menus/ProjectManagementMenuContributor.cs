@@ -40,21 +40,18 @@ public class ProjectManagementMenuContributor : IMenuContributor
 		// 创建项目管理菜单项
 		var projectManagement = new ApplicationMenuItem("ProjectManagement", l["Menu:ProjectManagement"]);
 		// 添加项目管理菜单项
-		bool hasProjectInfoPermission = await context.IsGrantedAsync("ProjectManagement.ProjectInfo");
 		// Each link has its own permission check, so a user can see any subset of the three links.
-		if (hasProjectInfoPermission)
+		if (await context.IsGrantedAsync("ProjectManagement.ProjectInfo"))
 		{
 			projectManagement.AddItem(new ApplicationMenuItem("ProjectManagement.ProjectInfo", l["Menu:ProjectInfo"], url: "/ProjectManagement/Projects/ProjectInfo?SysNo=Default"));
 		}
 		// 添加机组工程菜单项
-		bool hasUnitProjectPermission = await context.IsGrantedAsync("ProjectManagement.UnitProject");
-		if (hasUnitProjectPermission)
+		if (await context.IsGrantedAsync("ProjectManagement.UnitProject"))
 		{
 			projectManagement.AddItem(new ApplicationMenuItem("ProjectManagement.UnitProject", l["Menu:UnitProject"], url: "/ProjectManagement/Projects/UnitProject?SysNo=Default"));
 		}
 		// 添加站内工程菜单项
-		bool hasPartProjectPermission = await context.IsGrantedAsync("ProjectManagement.PartProject");
-		if (hasPartProjectPermission)
+		if (await context.IsGrantedAsync("ProjectManagement.PartProject"))
 		{
 			projectManagement.AddItem(new ApplicationMenuItem("ProjectManagement.PartProject", l["Menu:PartProject"], url: "/ProjectManagement/Projects/PartProject?SysNo=Default"));
 		}
@@ -83,20 +80,17 @@ public class ProjectManagementMenuContributor : IMenuContributor
 			// 创建项目管理菜单项
 			var projectManagement = new ApplicationMenuItem($"ProjectManagement.{projectManagementConfig.Name}", l[$"Menu:ProjectManagement.{projectManagementConfig.Name}"]);
 			// 添加项目管理菜单项
-			bool hasProjectInfoPermission = await context.IsGrantedAsync($"ProjectManagement.ProjectInfo.{projectManagementConfig.Name}");
-			if (hasProjectInfoPermission)
+			if (await context.IsGrantedAsync($"ProjectManagement.ProjectInfo.{projectManagementConfig.Name}"))
 			{
 				projectManagement.AddItem(new ApplicationMenuItem($"ProjectManagement.ProjectInfo.{projectManagementConfig.Name}", l["Menu:ProjectInfo"], url: $"/ProjectManagement/Projects/ProjectInfo?SysNo={projectManagementConfig.Name}"));
 			}
 			// 添加机组工程菜单项
-			bool hasUnitProjectPermission = await context.IsGrantedAsync($"ProjectManagement.UnitProject.{projectManagementConfig.Name}");
-			if (hasUnitProjectPermission)
+			if (await context.IsGrantedAsync($"ProjectManagement.UnitProject.{projectManagementConfig.Name}"))
 			{
 				projectManagement.AddItem(new ApplicationMenuItem($"ProjectManagement.UnitProject.{projectManagementConfig.Name}", l["Menu:UnitProject"], url: $"/ProjectManagement/Projects/UnitProject?SysNo={projectManagementConfig.Name}"));
 			}
 			// 添加站内工程菜单项
-			bool hasPartProjectPermission = await context.IsGrantedAsync($"ProjectManagement.PartProject.{projectManagementConfig.Name}");
-			if (hasPartProjectPermission)
+			if (await context.IsGrantedAsync($"ProjectManagement.PartProject.{projectManagementConfig.Name}"))
 			{
 				projectManagement.AddItem(new ApplicationMenuItem($"ProjectManagement.PartProject.{projectManagementConfig.Name}", l["Menu:PartProject"], url: $"/ProjectManagement/Projects/PartProject?SysNo={projectManagementConfig.Name}"));
 			}
