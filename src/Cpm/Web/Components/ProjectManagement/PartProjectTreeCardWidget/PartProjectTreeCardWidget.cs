@@ -10,8 +10,7 @@ namespace Zalvotia.Ics.Cpm.Web.Components.ProjectManagement.PartProjectTreeCardW
 /// <summary>
 /// No scripts or styles are declared here, unlike the plain part tree widget.
 /// </summary>
-public class PartProjectTreeCardWidgetViewComponent(
-    ) : Volo.Abp.AspNetCore.Mvc.AbpViewComponent
+public class PartProjectTreeCardWidgetViewComponent : Volo.Abp.AspNetCore.Mvc.AbpViewComponent
 {
     public async Task<IViewComponentResult> InvokeAsync(string sysNo)
     {

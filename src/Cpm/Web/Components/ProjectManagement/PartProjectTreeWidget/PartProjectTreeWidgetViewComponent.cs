@@ -15,8 +15,7 @@ namespace Zalvotia.Ics.Cpm.Web.Components.ProjectManagement.PartProjectTreeWidge
 [Widget(ScriptFiles = new[] { "/Components/ProjectManagement/PartProjectTreeWidget/index.js" }
     , ScriptTypes = new[] { typeof(zTreeScriptContributor) }
     , StyleTypes = new[] { typeof(zTreeStyleContributor) })]
-public class PartProjectTreeWidgetViewComponent(
-    ) : Volo.Abp.AspNetCore.Mvc.AbpViewComponent
+public class PartProjectTreeWidgetViewComponent : Volo.Abp.AspNetCore.Mvc.AbpViewComponent
 {
     public async Task<IViewComponentResult> InvokeAsync(string sysNo)
     {

@@ -9,8 +9,7 @@ namespace Zalvotia.Ics.Cpm.Web.Components.ProjectManagement.ProjectTreeCardWidge
 /// <summary>
 /// No scripts or styles are declared here, unlike the plain tree widget.
 /// </summary>
-public class ProjectTreeCardWidgetViewComponent(
-    ) : Volo.Abp.AspNetCore.Mvc.AbpViewComponent
+public class ProjectTreeCardWidgetViewComponent : Volo.Abp.AspNetCore.Mvc.AbpViewComponent
 {
     public async Task<IViewComponentResult> InvokeAsync(string sysNo)
     {

@@ -14,8 +14,7 @@ namespace Zalvotia.Ics.Cpm.Web.Components.ProjectManagement.ProjectTreeWidget;
 [Widget(ScriptFiles = new[] { "/Components/ProjectManagement/ProjectTreeWidget/index.js" }
     , ScriptTypes = new[] { typeof(zTreeScriptContributor) }
     , StyleTypes = new[] { typeof(zTreeStyleContributor) })]
-public class ProjectTreeWidgetViewComponent(
-    ) : Volo.Abp.AspNetCore.Mvc.AbpViewComponent
+public class ProjectTreeWidgetViewComponent : Volo.Abp.AspNetCore.Mvc.AbpViewComponent
 {
     public async Task<IViewComponentResult> InvokeAsync(string sysNo)
     {

@@ -10,8 +10,7 @@ namespace Zalvotia.Ics.Cpm.Web.Components.ProjectManagement.UnitProjectTreeCardW
 /// <summary>
 /// No scripts or styles are declared here, unlike the plain tree widget.
 /// </summary>
-public class UnitProjectTreeCardWidgetViewComponent(
-    ) : Volo.Abp.AspNetCore.Mvc.AbpViewComponent
+public class UnitProjectTreeCardWidgetViewComponent : Volo.Abp.AspNetCore.Mvc.AbpViewComponent
 {
     public async Task<IViewComponentResult> InvokeAsync(string sysNo)
     {

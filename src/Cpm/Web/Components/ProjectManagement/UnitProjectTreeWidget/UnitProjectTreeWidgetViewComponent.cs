@@ -13,8 +13,7 @@ namespace Zalvotia.Ics.Cpm.Web.Components.ProjectManagement.UnitProjectTreeWidge
 [Widget(ScriptFiles = new[] { "/Components/ProjectManagement/UnitProjectTreeWidget/index.js" }
     , ScriptTypes = new[] { typeof(zTreeScriptContributor) }
     , StyleTypes = new[] { typeof(zTreeStyleContributor) })]
-public class UnitProjectTreeWidgetViewComponent(
-    ) : Volo.Abp.AspNetCore.Mvc.AbpViewComponent
+public class UnitProjectTreeWidgetViewComponent : Volo.Abp.AspNetCore.Mvc.AbpViewComponent
 {
     public async Task<IViewComponentResult> InvokeAsync(string sysNo)
     {
