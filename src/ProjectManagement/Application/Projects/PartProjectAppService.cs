@@ -35,9 +35,9 @@ public class PartProjectAppService(ProjectManagementDbContext dbContext, IObject
 
     public async Task<PartProjectDto> UpdateAsync(Guid id, UpdatePartProjectDto input)
     {
-        objectMapper.Map(input, await FindAsync(id));
+        var partProject = objectMapper.Map(input, await FindAsync(id));
         await dbContext.SaveChangesAsync();
-        return await GetAsync(id);
+        return objectMapper.Map<PartProject, PartProjectDto>(partProject);
     }
 
     private Task<PartProject> FindAsync(Guid id)

@@ -36,9 +36,9 @@ public class UnitProjectAppService(ProjectManagementDbContext dbContext, IObject
 
     public async Task<UnitProjectDto> UpdateAsync(Guid id, UpdateUnitProjectDto input)
     {
-        objectMapper.Map(input, await FindAsync(id));
+        var unitProject = objectMapper.Map(input, await FindAsync(id));
         await dbContext.SaveChangesAsync();
-        return await GetAsync(id);
+        return objectMapper.Map<UnitProject, UnitProjectDto>(unitProject);
     }
 
     private Task<UnitProject> FindAsync(Guid id)
